@@ -43,7 +43,6 @@ namespace Dxf2Excel
                 row.CopyToLeft(oldRow);
                 if (newRow == null)
                 {
-                    row.UpdateDataList();
                     row.compareResult = "削除";
                 }
                 else
@@ -51,10 +50,10 @@ namespace Dxf2Excel
                     newRow.skipflag = true;
                     oldRow.CompareObj(newRow);
                     row.CopyToRight(newRow);
-                    row.UpdateDataList();
                     var titles = row.listTitle.Where((t, i) => !oldRow.diffrent[i]).ToList();
                     row.compareResult = titles.Count == 0 ? "一致" : string.Join(",", titles);
                 }
+                row.UpdateDataList();
                 rows.Add(row);
             }
             foreach (var newRow in newList.Where(x => !x.skipflag))

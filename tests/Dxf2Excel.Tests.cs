@@ -153,13 +153,12 @@ namespace Dxf2Excel.Tests
         [Fact]
         public void SideBySideListsAreAligned()
         {
-            var left = Numbered();
-            var right = Numbered();
+            var row = Numbered();
             var header = Header().Split(',').Select(x => x.Trim().ToUpperInvariant()).ToList();
 
             var obj = new CompareObj();
-            obj.CopyToLeft(left);
-            obj.CopyToRight(right);
+            obj.CopyToLeft(row);
+            obj.CopyToRight(row);
             obj.UpdateDataList();
 
             Assert.Equal(42, obj.listTitle.Count);
