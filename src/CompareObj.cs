@@ -396,7 +396,7 @@ namespace Dxf2Excel
             this.listLeftData.Add(LeftBottomside.ToString("F1"));
             this.listLeftData.Add(RightTopside.ToString("F1"));
             this.listLeftData.Add(RightBottomside.ToString("F1"));
-            this.listLeftData.Add(Kumiawasei);
+            this.listLeftData.Add(Kumiawasei == null ? "" : Kumiawasei);
 
             // The right side is built in exactly the same field order as the left, so
             // listLeftData[i] and listRightData[i] always describe the same field.
@@ -441,7 +441,7 @@ namespace Dxf2Excel
             this.listRightData.Add(Right_LeftBottomside.ToString("F1"));
             this.listRightData.Add(Right_RightTopside.ToString("F1"));
             this.listRightData.Add(Right_RightBottomside.ToString("F1"));
-            this.listRightData.Add(Right_Kumiawasei);
+            this.listRightData.Add(Right_Kumiawasei == null ? "" : Right_Kumiawasei);
         }
 
         /// <summary>

@@ -318,11 +318,12 @@ namespace Dxf2Excel
             return ckResult;
         }
         /// <summary>
-        /// Returns true only when every entry in diffrent is true. Each call appends 42 entries and
-        /// never clears the list, so entries from earlier calls stay and count toward the result.
+        /// Returns true only when every entry in diffrent is true. Each call clears the list and
+        /// fills it with 42 fresh entries, so earlier calls do not count toward the result.
         /// </summary>
         public bool CompareObj(CsvEntity obj)
         {
+            diffrent.Clear();
             // Entry positions follow the CSV column order. Code that reads diffrent by index
             // depends on this order, so add or move entries only together with the columns.
             diffrent.Add( true                                            );/*No*/
@@ -372,7 +373,6 @@ namespace Dxf2Excel
             diffrent.Add(RightBottomside.Equals1DigitPrecision(obj.RightBottomside)  ); 
             diffrent.Add(Kumiawasei== obj.Kumiawasei                      ); 
 
-            // Counts the whole list, including entries left by earlier calls.
             int c = diffrent.Count(x => !x);
             if(c > 0 )
             {

@@ -124,14 +124,14 @@ namespace Dxf2Excel.Tests
         }
 
         [Fact]
-        public void CompareObjKeepsFlagsOfEarlierCalls()
+        public void CompareObjStartsAfreshOnEachCall()
         {
             var a = new CsvEntity();
             var b = new CsvEntity { Size = "H-100" };
 
             Assert.False(a.CompareObj(b));
-            Assert.False(a.CompareObj(new CsvEntity()));
-            Assert.Equal(84, a.diffrent.Count);
+            Assert.True(a.CompareObj(new CsvEntity()));
+            Assert.Equal(42, a.diffrent.Count);
         }
 
         // J3
