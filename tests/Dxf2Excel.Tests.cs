@@ -45,7 +45,6 @@ namespace Dxf2Excel.Tests
             return Read(Header() + "\n" + row + "\n").Single();
         }
 
-        // J1
         [Fact]
         public void ReadsEveryColumnIntoItsProperty()
         {
@@ -78,7 +77,6 @@ namespace Dxf2Excel.Tests
             }
         }
 
-        // J2
         [Fact]
         public void CompareObjFlagsDifferingFieldsInColumnOrder()
         {
@@ -134,7 +132,6 @@ namespace Dxf2Excel.Tests
             Assert.Equal(42, a.diffrent.Count);
         }
 
-        // J3
         [Fact]
         public void CompareObjWithDiffCountCountsFileNameAndIgnoresRemarks()
         {
@@ -149,7 +146,6 @@ namespace Dxf2Excel.Tests
             Assert.Empty(oldRows[0].diffrent);
         }
 
-        // J4
         [Fact]
         public void SideBySideListsAreAligned()
         {
@@ -187,7 +183,6 @@ namespace Dxf2Excel.Tests
             Assert.Equal("", obj.listLeftData[4]);
         }
 
-        // J5
         [Fact]
         public void ExcelExportWritesPublicPropertiesOnly()
         {
@@ -225,7 +220,6 @@ namespace Dxf2Excel.Tests
             }
         }
 
-        // J6
         [Fact]
         public void CustomDoubleConverterReturnsBooleanOrZero()
         {
@@ -237,7 +231,6 @@ namespace Dxf2Excel.Tests
             Assert.Equal(0, converter.ConvertFromString("", null, null));
         }
 
-        // J7
         [Fact]
         public void ToleranceIsStrictlyBelowOneTenth()
         {
@@ -247,7 +240,6 @@ namespace Dxf2Excel.Tests
             Assert.False(2.3.Equals1DigitPrecision(2.0));
         }
 
-        // J8
         [Fact]
         public void DxfDataMapReplacesAnEntryAddedTwice()
         {
