@@ -385,13 +385,11 @@ namespace Dxf2Excel
             this.listLeftData.Add(RightWebAdd.ToString("F1"));
             this.listLeftData.Add(RightTopRongAdd.ToString("F1"));
             this.listLeftData.Add(RightBottomRongAdd.ToString("F1"));
-            // These properties are already strings, so ToString returns the same text; the null
-            // check is what matters here.
-            this.listLeftData.Add(Hachi == null ? "" : Hachi.ToString());
-            this.listLeftData.Add(achi == null ? "" : achi.ToString());
-            this.listLeftData.Add(Tori == null ? "" : Tori.ToString());
-            this.listLeftData.Add(Leftside == null ? "" : Leftside.ToString());
-            this.listLeftData.Add(RightSide == null ? "" : RightSide.ToString());
+            this.listLeftData.Add(Hachi == null ? "" : Hachi);
+            this.listLeftData.Add(achi == null ? "" : achi);
+            this.listLeftData.Add(Tori == null ? "" : Tori);
+            this.listLeftData.Add(Leftside == null ? "" : Leftside);
+            this.listLeftData.Add(RightSide == null ? "" : RightSide);
             this.listLeftData.Add(LeftTopside.ToString("F1"));
             this.listLeftData.Add(LeftBottomside.ToString("F1"));
             this.listLeftData.Add(RightTopside.ToString("F1"));
@@ -432,11 +430,11 @@ namespace Dxf2Excel
             this.listRightData.Add(Right_RightWebAdd.ToString("F1"));
             this.listRightData.Add(Right_RightTopRongAdd.ToString("F1"));
             this.listRightData.Add(Right_RightBottomRongAdd.ToString("F1"));
-            this.listRightData.Add(Right_Hachi == null ? "" : Right_Hachi.ToString());
-            this.listRightData.Add(Right_achi == null ? "" : Right_achi.ToString());
-            this.listRightData.Add(Right_Tori == null ? "" : Right_Tori.ToString());
-            this.listRightData.Add(Right_Leftside == null ? "" : Right_Leftside.ToString());
-            this.listRightData.Add(Right_RightSide == null ? "" : Right_RightSide.ToString());
+            this.listRightData.Add(Right_Hachi == null ? "" : Right_Hachi);
+            this.listRightData.Add(Right_achi == null ? "" : Right_achi);
+            this.listRightData.Add(Right_Tori == null ? "" : Right_Tori);
+            this.listRightData.Add(Right_Leftside == null ? "" : Right_Leftside);
+            this.listRightData.Add(Right_RightSide == null ? "" : Right_RightSide);
             this.listRightData.Add(Right_LeftTopside.ToString("F1"));
             this.listRightData.Add(Right_LeftBottomside.ToString("F1"));
             this.listRightData.Add(Right_RightTopside.ToString("F1"));
