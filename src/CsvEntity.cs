@@ -268,7 +268,9 @@ namespace Dxf2Excel
             // Measurements pass when they differ by less than 0.1; Length and count must be
             // exactly equal. Hachi through RightSide and Kumiawasei use ordinal ==, not
             // Comparison.AreEqual.
-            var ckResult = new List<bool>
+            // 0 means every compared field matched; the maximum is 42 minus the three fixed true
+            // entries.
+            return new List<bool>
             {
                 true,/*No*/
                 true,/*備考*/
@@ -313,9 +315,6 @@ namespace Dxf2Excel
                 RightBottomside.Equals1DigitPrecision(obj.RightBottomside),
                 Kumiawasei== obj.Kumiawasei,
             }.Count(x => !x);
-            // 0 means every compared field matched; the maximum is 42 minus the three fixed true
-            // entries.
-            return ckResult;
         }
         /// <summary>
         /// Returns true only when every entry in diffrent is true. Each call clears the list and
