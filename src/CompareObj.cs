@@ -198,9 +198,9 @@ namespace Dxf2Excel
         /// per title, in the same order. Adding, removing or reordering a field means changing both
         /// the title list and both value lists together, or the titles will label the wrong values.
         /// </summary>
-        public System.Collections.Generic.List<string> listTitle = new System.Collections.Generic.List<string>();
-        public System.Collections.Generic.List<string> listLeftData = new System.Collections.Generic.List<string>();
-        public System.Collections.Generic.List<string> listRightData = new System.Collections.Generic.List<string>();
+        public List<string> listTitle = new List<string>();
+        public List<string> listLeftData = new List<string>();
+        public List<string> listRightData = new List<string>();
 
         /// <summary>
         /// All text fields start as "" rather than null, so a side that is never filled from a CSV
